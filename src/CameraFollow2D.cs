@@ -13,6 +13,7 @@ public class CameraFollow2D : MonoBehaviour {
 	public float cameraHeight = 2.5f;
 	public Vector2 velocity;
 	private Transform thisTransform;
+	private float upVelocity;
 	public float borderY = 0.1f;
 	public bool moveUp = false;
 	public bool moveDown = false;
@@ -63,8 +64,6 @@ public class CameraFollow2D : MonoBehaviour {
 			if (cameraFollowY == cb)
 			{
 				Vector3 followY = thisTransform.position;
-				// velocity.y is shared with the moveUp damping below, so both steps feed one speed
-				// state.
 				followY.y = Mathf.SmoothDamp (thisTransform.position.y, cameraTarget.transform.position.y, ref velocity.y, smoothTime);
 				thisTransform.position = followY;
 			}
@@ -74,7 +73,7 @@ public class CameraFollow2D : MonoBehaviour {
 				heightPosition.y = cameraHeight;
 				Camera.main.transform.position = heightPosition;
 			}
-			if (cameraTarget.transform.position.y > camera.transform.position.y + borderY || !( rotatingPlayer.rotation.z *180 / 3.1415927f <= 5 || rotatingPlayer.rotation.z *180 / 3.1415927f >= 355))
+			if (cameraTarget.transform.position.y > camera.transform.position.y + borderY || !( rotatingPlayer.eulerAngles.z <= 5 || rotatingPlayer.eulerAngles.z >= 355))
 			{
 				moveUp = true;
 			}
@@ -82,7 +81,7 @@ public class CameraFollow2D : MonoBehaviour {
 			{
 				Vector3 upPosition = camera.transform.position;
 				// Capped at 15 units per second and timed with smoothDeltaTime.
-				upPosition.y = Mathf.SmoothDamp (camera.transform.position.y, cameraTarget.transform.position.y, ref velocity.y, smoothTime, 15f, Time.smoothDeltaTime);
+				upPosition.y = Mathf.SmoothDamp (camera.transform.position.y, cameraTarget.transform.position.y, ref upVelocity, smoothTime, 15f, Time.smoothDeltaTime);
 				camera.transform.position = upPosition;
 			}
 			// Within 0.1 of the target, rising hands over to the snap below.

@@ -11,12 +11,8 @@ public record struct Vector3 (float x, float y, float z) {
 	public static Vector3 operator * (Vector3 v, float d) => new (v.x * d, v.y * d, v.z * d);
 	public static implicit operator Vector2 (Vector3 v) => new () { x = v.x, y = v.y };
 }
-public struct Quaternion {
-	public float x, y, z, w;
-}
 public class Transform {
-	public Vector3 position;
-	public Quaternion rotation;
+	public Vector3 position, eulerAngles;
 }
 public class GameObject {
 	public static List<GameObject> all = new ();

@@ -31,6 +31,10 @@ public class JobTests {
 		Assert.Equal (8, Position.y);
 		Follow (4, 3, 1);
 		Assert.Equal (3, Position.y);
+		// Tilted by -10 degrees, moveUp starts with the target below.
+		scene.follow.rotatingPlayer.eulerAngles.z = 350;
+		Follow (4, 2.5f, 1);
+		Assert.True (scene.follow.moveUp);
 	}
 
 	[Fact]
