@@ -54,7 +54,7 @@ public class CameraFollow2D : MonoBehaviour {
 		}
 		if (!stopFollow)
 		{
-			grounded = (bool)Physics2D.Linecast (player.transform.position, groundCheck.position, 1 << LayerMask.NameToLayer ("Ground"));
+			grounded = Physics2D.Linecast (player.transform.position, groundCheck.position, 1 << LayerMask.NameToLayer ("Ground"));
 			if (cameraFollowX == cb)
 			{
 				Vector3 followX = thisTransform.position;
