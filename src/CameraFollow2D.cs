@@ -38,7 +38,6 @@ public class CameraFollow2D : MonoBehaviour {
 		cameraTarget.transform.position = targetPosition;
 	}
 	public virtual void Update () {
-		bool cb = true;
 		// Below the limit, the camera is pinned to it, following stops, and two background layers
 		// are hidden. Nothing here clears stopFollow again.
 		if (!(camera.transform.position.y >= cameraBottomLimit))
@@ -55,13 +54,13 @@ public class CameraFollow2D : MonoBehaviour {
 		if (!stopFollow)
 		{
 			grounded = Physics2D.Linecast (player.transform.position, groundCheck.position, 1 << LayerMask.NameToLayer ("Ground"));
-			if (cameraFollowX == cb)
+			if (cameraFollowX)
 			{
 				Vector3 followX = thisTransform.position;
 				followX.x = Mathf.SmoothDamp (thisTransform.position.x, cameraTarget.transform.position.x, ref velocity.x, smoothTime);
 				thisTransform.position = followX;
 			}
-			if (cameraFollowY == cb)
+			if (cameraFollowY)
 			{
 				Vector3 followY = thisTransform.position;
 				followY.y = Mathf.SmoothDamp (thisTransform.position.y, cameraTarget.transform.position.y, ref velocity.y, smoothTime);
